@@ -7,13 +7,6 @@ namespace MinecraftTextureStudio
     public partial class FrmTexturePreview : System.Windows.Forms.Form
     {
         /// <summary>
-        /// Texture object names that every drawModel call binds from. It is static so the static
-        /// draw methods can reach it, and each face's textureIndex selects one entry. A null array
-        /// or an out-of-range index throws before that face is drawn.
-        /// </summary>
-        public static int[] textures;
-
-        /// <summary>
         /// Draws one box as six separately textured quads, in this order: front (+z), back (-z),
         /// right (+x), left (-x), top (+y) and bottom (-y). Each half-extent is size / 32, so a
         /// width of 16 gives x from -0.5 to +0.5 around xOffset. The offsets are added after that

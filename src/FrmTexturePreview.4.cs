@@ -24,6 +24,11 @@ namespace MinecraftTextureStudio
 		
 		public static float orbitDistance=2.5f;
 
+		/// <summary>
+		/// Texture object names that every drawModel call binds from. It is static so the static
+		/// draw methods can reach it, and each face's textureIndex selects one entry. A null array
+		/// or an out-of-range index throws before that face is drawn.
+		/// </summary>
 		public static int[] textures = new int[64];
 		public static int textureCount=1;
 		
@@ -93,7 +98,7 @@ namespace MinecraftTextureStudio
 
 		private static void loadGrassBlock(){
 			
-		  	Bitmap colorBitmap = new Bitmap(FrmMain.directory+"\\assets\\minecraft\\textures\\blocks\\grass_side_overlay.png");
+		  	Bitmap colorBitmap = new Bitmap((FrmMain.directory+"\\assets\\minecraft\\textures\\blocks\\grass_side_overlay.png").Replace('\\',Path.DirectorySeparatorChar));
 		  	
 		  	// Copying into a new Bitmap lets the file-backed bitmap be disposed, releasing the
 		  	// file, while the copy stays editable.
@@ -115,7 +120,7 @@ namespace MinecraftTextureStudio
 		  		}
 		  	}
 		  	
-		  	Bitmap baseBitmap=new Bitmap(FrmMain.directory+"\\assets\\minecraft\\textures\\blocks\\grass_side.png");
+		  	Bitmap baseBitmap=new Bitmap((FrmMain.directory+"\\assets\\minecraft\\textures\\blocks\\grass_side.png").Replace('\\',Path.DirectorySeparatorChar));
 		  	
 		  	Bitmap grassBitmap=new Bitmap((Image)baseBitmap); baseBitmap.Dispose();
 		  	
@@ -146,7 +151,7 @@ namespace MinecraftTextureStudio
 		{
 			FrmTexturePreview.textureCount=64;
 			
-			Bitmap fireBitmapLayer0=new Bitmap(FrmMain.directory+"\\assets\\minecraft\\textures\\blocks\\fire_layer_0.png");
+			Bitmap fireBitmapLayer0=new Bitmap((FrmMain.directory+"\\assets\\minecraft\\textures\\blocks\\fire_layer_0.png").Replace('\\',Path.DirectorySeparatorChar));
 		  			
 			int offset=0;
 			int texPos=0;
@@ -171,7 +176,7 @@ namespace MinecraftTextureStudio
 			
 			fireBitmapLayer0.Dispose();
 			
-			Bitmap fireBitmapLayer1=new Bitmap(FrmMain.directory+"\\assets\\minecraft\\textures\\blocks\\fire_layer_1.png");
+			Bitmap fireBitmapLayer1=new Bitmap((FrmMain.directory+"\\assets\\minecraft\\textures\\blocks\\fire_layer_1.png").Replace('\\',Path.DirectorySeparatorChar));
 			
 			offset=0;
 			
@@ -198,7 +203,7 @@ namespace MinecraftTextureStudio
 		
 		public static bool loadTextureStrip(string path, int frames)
 		{
-			Bitmap bitmap=new Bitmap(path);
+			Bitmap bitmap=new Bitmap(path.Replace('\\',Path.DirectorySeparatorChar));
 			
 			int offset=0;
 			
@@ -246,11 +251,11 @@ namespace MinecraftTextureStudio
 			
 				blankBitmap=null;
 				
-				if (File.Exists(FrmMain.directory+"\\assets\\minecraft\\textures\\blocks\\stone.png")){
-					blankBitmap=new Bitmap(FrmMain.directory+"\\assets\\minecraft\\textures\\blocks\\stone.png");
+				if (File.Exists((FrmMain.directory+"\\assets\\minecraft\\textures\\blocks\\stone.png").Replace('\\',Path.DirectorySeparatorChar))){
+					blankBitmap=new Bitmap((FrmMain.directory+"\\assets\\minecraft\\textures\\blocks\\stone.png").Replace('\\',Path.DirectorySeparatorChar));
 				}
 			
-				Bitmap layer0=new Bitmap(FrmMain.directory+"\\assets\\minecraft\\textures\\blocks\\destroy_stage_"+i.ToString()+".png");
+				Bitmap layer0=new Bitmap((FrmMain.directory+"\\assets\\minecraft\\textures\\blocks\\destroy_stage_"+i.ToString()+".png").Replace('\\',Path.DirectorySeparatorChar));
 				
 				if (blankBitmap!=null){
 				
@@ -286,9 +291,10 @@ namespace MinecraftTextureStudio
 			if (textureImage!=null){
 				bRet=true;
 
-				// Rotate180FlipX equals a vertical flip. It turns the bitmap's top-down rows into
-				// OpenGL's bottom-up order.
-				textureImage.RotateFlip(RotateFlipType.Rotate180FlipX);
+				// Turning 180 degrees and mirroring left to right is a vertical flip. It turns the
+				// bitmap's top-down rows into OpenGL's bottom-up order. It takes two steps because
+				// libgdiplus mirrors no bitmap in place that was drawn into, as new Bitmap(Image) is.
+				textureImage.RotateFlip(RotateFlipType.Rotate180FlipNone); textureImage.RotateFlip(RotateFlipType.RotateNoneFlipX);
 			
 				Rectangle rectangle=new Rectangle(0, 0, textureImage.Width, textureImage.Height);
 
@@ -363,7 +369,7 @@ namespace MinecraftTextureStudio
 			if (textureImage!=null){
 				bRet=true;
 
-				textureImage.RotateFlip(RotateFlipType.Rotate180FlipX);
+				textureImage.RotateFlip(RotateFlipType.Rotate180FlipNone); textureImage.RotateFlip(RotateFlipType.RotateNoneFlipX);
 			
 				Rectangle rectangle=new Rectangle(0, 0, textureImage.Width, textureImage.Height);
 
@@ -397,7 +403,7 @@ namespace MinecraftTextureStudio
 				Bitmap contentBitmap=null;
 				try {
 					// An unreadable file is only logged, and the slot is left without an upload.
-					contentBitmap=new Bitmap(path);
+					contentBitmap=new Bitmap(path.Replace('\\',Path.DirectorySeparatorChar));
 				} catch (Exception e2) {
 					contentBitmap=null;
 					Console.WriteLine("Exception occured trying to load "+path+": "+e2.Message);
