@@ -291,10 +291,13 @@ namespace MinecraftTextureStudio
 			if (textureImage!=null){
 				bRet=true;
 
-				// Turning 180 degrees and mirroring left to right is a vertical flip. It turns the
-				// bitmap's top-down rows into OpenGL's bottom-up order. It takes two steps because
-				// libgdiplus mirrors no bitmap in place that was drawn into, as new Bitmap(Image) is.
-				textureImage.RotateFlip(RotateFlipType.Rotate180FlipNone); textureImage.RotateFlip(RotateFlipType.RotateNoneFlipX);
+				// libgdiplus flips no bitmap that was drawn into, as new Bitmap(Image) is, while a
+				// converted clone of it flips on every platform.
+				Bitmap original=textureImage; textureImage=original.Clone(new Rectangle(0, 0, original.Width, original.Height),System.Drawing.Imaging.PixelFormat.Format32bppArgb); original.Dispose();
+
+				// Rotate180FlipX equals a vertical flip. It turns the bitmap's top-down rows into
+				// OpenGL's bottom-up order.
+				textureImage.RotateFlip(RotateFlipType.Rotate180FlipX);
 			
 				Rectangle rectangle=new Rectangle(0, 0, textureImage.Width, textureImage.Height);
 
@@ -369,7 +372,9 @@ namespace MinecraftTextureStudio
 			if (textureImage!=null){
 				bRet=true;
 
-				textureImage.RotateFlip(RotateFlipType.Rotate180FlipNone); textureImage.RotateFlip(RotateFlipType.RotateNoneFlipX);
+				Bitmap original=textureImage; textureImage=original.Clone(new Rectangle(0, 0, original.Width, original.Height),System.Drawing.Imaging.PixelFormat.Format32bppArgb); original.Dispose();
+
+				textureImage.RotateFlip(RotateFlipType.Rotate180FlipX);
 			
 				Rectangle rectangle=new Rectangle(0, 0, textureImage.Width, textureImage.Height);
 

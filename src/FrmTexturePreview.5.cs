@@ -51,7 +51,7 @@ namespace MinecraftTextureStudio
         static IntPtr deviceContext;
         static IntPtr renderingContext;
 
-        Timer drawTimer = new Timer();
+        internal Timer drawTimer = new Timer();
 
         public FrmTexturePreview()
         {
