@@ -1,5 +1,6 @@
 using System.Drawing;
 using MinecraftTextureStudio;
+using Tao.OpenGl;
 using Xunit;
 
 // Jobs 1 to 7: opening a pack, choosing a block and what the loaders upload.
@@ -58,7 +59,13 @@ public class LoaderTests
 
         Assert.Equal(frames, FrmTexturePreview.textureCount);
         Assert.Equal(Ui.strip(frames - 1), Ui.texel(frames - 1, size - 1, size - 1));
-        Assert.Equal(size, Ui.run(() => { int width; Tao.OpenGl.Gl.glGetTexLevelParameteriv(Tao.OpenGl.Gl.GL_TEXTURE_2D, 0, Tao.OpenGl.Gl.GL_TEXTURE_WIDTH, out width); return width; }));
+        Assert.Equal(size, Ui.run(() =>
+        {
+            int width;
+            Gl.glBindTexture(Gl.GL_TEXTURE_2D, FrmTexturePreview.textures[0]);
+            Gl.glGetTexLevelParameteriv(Gl.GL_TEXTURE_2D, 0, Gl.GL_TEXTURE_WIDTH, out width);
+            return width;
+        }));
     }
 
     [Fact]

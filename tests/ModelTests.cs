@@ -17,10 +17,14 @@ public class ModelTests
     public void EachBlockIsDrawnWithItsModel(string blockName, ModelType modelType, int r, int g, int b)
     {
         Ui.choose(blockName);
-        Ui.run(() => { FrmTexturePreview.blockChangeTime = System.DateTime.Now; });
+        int shown = Ui.run(() =>
+        {
+            FrmTexturePreview.blockChangeTime = System.DateTime.Now;
+            return Ui.count(Ui.frame(), Color.FromArgb(r, g, b));
+        });
 
         Assert.Equal(modelType, FrmTexturePreview.modelType);
-        Assert.True(Ui.count(Ui.frame(), Color.FromArgb(r, g, b)) > 0);
+        Assert.True(shown > 0);
     }
 
     [Fact]
