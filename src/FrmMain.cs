@@ -82,9 +82,10 @@ namespace MinecraftTextureStudio
         // A missing file gives null, which the preview waits on.
         static Bitmap loadBitmap(string path)
         {
-            if ((path == null) || !File.Exists(path.Replace('\\', Path.DirectorySeparatorChar)))
+            if (path == null)
                 return null;
-            return new Bitmap(path.Replace('\\', Path.DirectorySeparatorChar));
+            path = path.Replace('\\', Path.DirectorySeparatorChar);
+            return File.Exists(path) ? new Bitmap(path) : null;
         }
     }
 }

@@ -221,8 +221,8 @@ namespace MinecraftTextureStudio
                     break;
                 case ModelType.Door:
                     // A 3-pixel-thick door, its upper half one block above the lower.
-                    drawModelDoor(16, 16, 3, 0, -0.5f, 0, new UVinfo(slotUV(16, 16, 0), slotUV(16, 16, 0), slotUV(3, 16, 0), slotUV(3, 16, 0), slotUV(16, 3, 0), slotUV(16, 3, 0)));
-                    drawModelDoor(16, 16, 3, 0, 0.5f, 0, new UVinfo(slotUV(16, 16, 1), slotUV(16, 16, 1), slotUV(3, 16, 1), slotUV(3, 16, 1), slotUV(16, 3, 1), slotUV(16, 3, 1)));
+                    drawModelDoor(16, 16, 3, 0, -0.5f, 0, doorUVs(0));
+                    drawModelDoor(16, 16, 3, 0, 0.5f, 0, doorUVs(1));
                     break;
                 case ModelType.FlowerPot:
                     drawModelTextureMapped(5, 0, 5, 6, 6, 6, 0, 0, 0, true);
@@ -236,6 +236,15 @@ namespace MinecraftTextureStudio
             UV uv = new UV(0, 0, endX, endY, 16, 16);
             uv.textureIndex = index;
             return uv;
+        }
+
+        // A door half from slot index: the whole texture on its faces, 3-pixel strips on its edges.
+        static UVinfo doorUVs(int index)
+        {
+            UV face = slotUV(16, 16, index);
+            UV side = slotUV(3, 16, index);
+            UV end = slotUV(16, 3, index);
+            return new UVinfo(face, face, side, side, end, end);
         }
 
         public static ModelType getModelType(string blockName)

@@ -151,10 +151,10 @@ static class Ui
     // How many pixels of the frame have the colour, in rows from bottom to top (exclusive).
     public static int count(Color[,] pixels, Color color, int bottom = 0, int top = int.MaxValue)
     {
-        int n = 0;
+        int n = 0, rgb = Color.FromArgb(color.R, color.G, color.B).ToArgb();
         for (int y = bottom; y < Math.Min(top, pixels.GetLength(1)); y++)
             for (int x = 0; x < pixels.GetLength(0); x++)
-                if (pixels[x, y].ToArgb() == Color.FromArgb(color.R, color.G, color.B).ToArgb())
+                if (pixels[x, y].ToArgb() == rgb)
                     n++;
         return n;
     }
