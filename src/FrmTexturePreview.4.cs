@@ -509,12 +509,12 @@ namespace MinecraftTextureStudio
 		}
 		public void Form_KeyDown(object sender, KeyEventArgs e)
 		{
-			// keys has 256 entries, so the key value must be below 256.
-			keys[e.KeyValue] = true;
+			// keys has 256 entries: index by the key code, since Mono's KeyValue keeps the modifier bits.
+			keys[(int)e.KeyCode] = true;
 		} 
 		public void Form_KeyUp(object sender, KeyEventArgs e)
 		{
-			keys[e.KeyValue] = false;
+			keys[(int)e.KeyCode] = false;
 		} 
 		public void Form_Resize(object sender, EventArgs e)
 		{

@@ -41,6 +41,26 @@ public class WindowTests
     }
 
     [Fact]
+    public void ModifierKeysAreHarmlessAndLeftWithShiftStillTurns()
+    {
+        Ui.choose("Stone");
+        float rotX = FrmTexturePreview.rotX;
+
+        Ui.run(() =>
+        {
+            FrmTexturePreview.form.Form_KeyDown(null, new KeyEventArgs(Keys.ShiftKey | Keys.Shift));
+            FrmTexturePreview.form.Form_KeyUp(null, new KeyEventArgs(Keys.ShiftKey | Keys.Shift));
+            FrmTexturePreview.form.Form_KeyDown(null, new KeyEventArgs(Keys.Left | Keys.Shift));
+            Ui.frame();
+            FrmTexturePreview.form.Form_KeyUp(null, new KeyEventArgs(Keys.Left | Keys.Shift));
+            Ui.frame();
+        });
+
+        Assert.Equal(rotX - 2, FrmTexturePreview.rotX);
+        Ui.run(() => { FrmTexturePreview.rotX = rotX; });
+    }
+
+    [Fact]
     public void StripFramesAdvanceWithTimeAndWrap()
     {
         Ui.choose("Water Still");
