@@ -347,7 +347,7 @@ namespace MinecraftTextureStudio
                 if (cube.right == true)
                 {
 
-                    if (modelUVs.front.rotateRight == true)
+                    if (modelUVs.right.rotateRight == true)
                     {
                         Gl.glTexCoord2f(1 - firstV, firstU); Gl.glVertex3f(-width / 32 + xOffset, -height / 32 + yOffset, depth / 32 + zOffset);
                         Gl.glTexCoord2f(1 - firstV, secondU); Gl.glVertex3f(width / 32 + xOffset, -height / 32 + yOffset, depth / 32 + zOffset);

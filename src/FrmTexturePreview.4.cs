@@ -140,6 +140,8 @@ namespace MinecraftTextureStudio
 		  		}
 		  	}
 		  	
+		  	overlayBitmap.Dispose();
+		  	
 		  	// Slot 0 is the side, 1 the top and 2 the bottom. The path overload tints
 		  	// grass_top.png by file name.
 		  	FrmTexturePreview.loadOpenGLTexture(grassBitmap,0);
@@ -156,47 +158,51 @@ namespace MinecraftTextureStudio
 			int offset=0;
 			int texPos=0;
 			
-			// The strip is 16x16 frames stacked vertically, so 32 frames need an image at least
-			// 512 pixels tall. Layer 0 fills slots 0..31 and layer 1 fills slots 32..63.
-			for(int i=0;i<32;i+=1){
+			try {
+				// The strip is 16x16 frames stacked vertically, so 32 frames need an image at least
+				// 512 pixels tall. Layer 0 fills slots 0..31 and layer 1 fills slots 32..63.
+				for(int i=0;i<32;i+=1){
 			
-				Bitmap layer0=new Bitmap(16,16);
+					Bitmap layer0=new Bitmap(16,16);
 				
-				for(int y=0;y<16;y++){
-					for(int x=0;x<16;x++){
-						layer0.SetPixel(x,y,fireBitmapLayer0.GetPixel(x,y+offset));
+					for(int y=0;y<16;y++){
+						for(int x=0;x<16;x++){
+							layer0.SetPixel(x,y,fireBitmapLayer0.GetPixel(x,y+offset));
+						}
 					}
+				
+					FrmTexturePreview.loadOpenGLTexture(layer0,texPos);
+				
+					offset+=16;
+					texPos++;
 				}
-				
-				FrmTexturePreview.loadOpenGLTexture(layer0,texPos);
-				
-				offset+=16;
-				texPos++;
+			} finally {
+				fireBitmapLayer0.Dispose();
 			}
-			
-			fireBitmapLayer0.Dispose();
 			
 			Bitmap fireBitmapLayer1=new Bitmap((FrmMain.directory+"\\assets\\minecraft\\textures\\blocks\\fire_layer_1.png").Replace('\\',Path.DirectorySeparatorChar));
 			
 			offset=0;
 			
-			for(int i=32;i<64;i+=1){
+			try {
+				for(int i=32;i<64;i+=1){
 			
-				Bitmap layer1=new Bitmap(16,16);
+					Bitmap layer1=new Bitmap(16,16);
 				
-				for(int y=0;y<16;y++){
-					for(int x=0;x<16;x++){
-						layer1.SetPixel(x,y,fireBitmapLayer1.GetPixel(x,y+offset));
+					for(int y=0;y<16;y++){
+						for(int x=0;x<16;x++){
+							layer1.SetPixel(x,y,fireBitmapLayer1.GetPixel(x,y+offset));
+						}
 					}
+				
+					FrmTexturePreview.loadOpenGLTexture(layer1,texPos);
+				
+					offset+=16;
+					texPos++;
 				}
-				
-				FrmTexturePreview.loadOpenGLTexture(layer1,texPos);
-				
-				offset+=16;
-				texPos++;
+			} finally {
+				fireBitmapLayer1.Dispose();
 			}
-			
-			fireBitmapLayer1.Dispose();
 			
 			return true;
 		}
@@ -218,26 +224,28 @@ namespace MinecraftTextureStudio
 				size/=2;
 			}
 			
-			// Every frame is as tall as it is wide. A strip shorter than frames*size makes
-			// GetPixel throw, which the caller's catch reports.
-			for(int i=0;i<frames;i++){
+			try {
+				// Every frame is as tall as it is wide. A strip shorter than frames*size makes
+				// GetPixel throw, which the caller's catch reports.
+				for(int i=0;i<frames;i++){
 				
-				Bitmap texture=new Bitmap(size,size);
+					Bitmap texture=new Bitmap(size,size);
 				
-				for(int y=0;y<size;y++){
-					for(int x=0;x<size;x++){
-						texture.SetPixel(x,y,bitmap.GetPixel(x,y+offset));
+					for(int y=0;y<size;y++){
+						for(int x=0;x<size;x++){
+							texture.SetPixel(x,y,bitmap.GetPixel(x,y+offset));
+						}
 					}
+				
+					FrmTexturePreview.loadOpenGLTexture(texture,i);
+				
+					offset+=size;
 				}
-				
-				FrmTexturePreview.loadOpenGLTexture(texture,i);
-				
-				offset+=size;
+			
+				FrmTexturePreview.textureCount=frames;
+			} finally {
+				bitmap.Dispose();
 			}
-			
-			FrmTexturePreview.textureCount=frames;
-			
-			bitmap.Dispose();
 			
 			return true;
 		}

@@ -33,9 +33,9 @@ namespace MinecraftTextureStudio
         public static void renderBlock()
         {
             // When there is at most one texture, no texture is bound here and the cube uses
-            // whatever texture is already bound.
+            // whatever texture is already bound. Otherwise it shows the current frame.
             if (textureCount > 1)
-                Gl.glBindTexture(Gl.GL_TEXTURE_2D, textures[63]);
+                Gl.glBindTexture(Gl.GL_TEXTURE_2D, textures[frameIndex]);
 
             // This is a unit cube centred on the origin, with each face from -0.5 to 0.5. GL_QUADS
             // takes each run of four vertices as one face, so the vertices must stay in groups of

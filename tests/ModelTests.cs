@@ -68,4 +68,38 @@ public class ModelTests
         Assert.True(Ui.count(above, Ui.potSide) > 0);
         Assert.True(Ui.count(above, Ui.potTop) > 0);
     }
+
+    [Fact]
+    public void RenderBlockShowsTheCurrentFrameOfAStrip()
+    {
+        Ui.choose("Water Still");
+
+        Color centre = Ui.run(() =>
+        {
+            FrmTexturePreview.blockChangeTime = System.DateTime.Now.AddMilliseconds(-FrmTexturePreview.animationSpeed * 1.5);
+            Color[,] pixels = Ui.frame(FrmTexturePreview.renderBlock);
+            return pixels[pixels.GetLength(0) / 2, pixels.GetLength(1) / 2];
+        });
+
+        Assert.Equal(Ui.strip(1), centre);
+    }
+
+    [Fact]
+    public void EachFaceOfACubeTurnsByItsOwnFlag()
+    {
+        Ui.choose("Stone");
+        float rotX = FrmTexturePreview.rotX, rotY = FrmTexturePreview.rotY;
+        UV plain = new UV(0, 0, 16, 16, 16, 16), turned = new UV(0, 0, 16, 16, 16, 16, true);
+        Cube rightOnly = new Cube();
+        rightOnly.right = true;
+
+        // The right face lies at +z, seen straight on from there.
+        Ui.run(() => { FrmTexturePreview.rotX = -90; FrmTexturePreview.rotY = 0; });
+        Color[,] pixels = Ui.frame(() => FrmTexturePreview.drawModel(16, 16, 16, 0, 0, 0, new UVinfo(plain, plain, turned, plain, plain, plain), rightOnly));
+        Ui.run(() => { FrmTexturePreview.rotX = rotX; FrmTexturePreview.rotY = rotY; });
+        int x = pixels.GetLength(0) / 2, y = pixels.GetLength(1) / 2;
+
+        Assert.Equal(Ui.stoneBottom, pixels[x - 20, y]);
+        Assert.Equal(Ui.stoneTop, pixels[x + 20, y]);
+    }
 }

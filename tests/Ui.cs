@@ -127,12 +127,18 @@ static class Ui
         });
     }
 
-    // Draws a frame through the loop and returns its pixels, row 0 at the bottom.
-    public static Color[,] frame()
+    // Draws a frame through the loop, or redraw's own over it, and returns its pixels, row 0 at
+    // the bottom.
+    public static Color[,] frame(Action redraw = null)
     {
         return run(() =>
         {
             FrmTexturePreview.drawGLScene();
+            if (redraw != null)
+            {
+                Gl.glClear(Gl.GL_COLOR_BUFFER_BIT | Gl.GL_DEPTH_BUFFER_BIT);
+                redraw();
+            }
             int[] viewport = new int[4];
             Gl.glGetIntegerv(Gl.GL_VIEWPORT, viewport);
             byte[] data = new byte[viewport[2] * viewport[3] * 4];
