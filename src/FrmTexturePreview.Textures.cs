@@ -53,12 +53,12 @@ namespace MinecraftTextureStudio
 				// must stay in 0..63.
 				Gl.glGenTextures(64, FrmTexturePreview.textures);
 	  	  
-				List<string> textures=Blocks.getTextures(blockName);
+				List<string> textureNames=Blocks.getTextures(blockName);
 	  	  
-				FrmTexturePreview.textureCount=textures.Count;
+				FrmTexturePreview.textureCount=textureNames.Count;
 	  	  
-				for (int i=0;i<textures.Count;i++){
-					FrmTexturePreview.loadOpenGLTexture(textures[i],i);
+				for (int i=0;i<textureNames.Count;i++){
+					FrmTexturePreview.loadOpenGLTexture(textureNames[i],i);
 				}
 				
 				//load stone last for destroy animation
@@ -114,9 +114,9 @@ namespace MinecraftTextureStudio
 		  			
 		  			// Each channel is averaged with the tint and alpha is kept, e.g. white
 		  			// (255,255,255) becomes (127+42, 127+106, 127+0) = (169,233,127).
-		  			Color fc=Color.FromArgb(c.A,(c.R/2)+(tint.R/2),(c.G/2)+(tint.G/2),(c.B/2)+(tint.B/2));
+		  			Color tinted=Color.FromArgb(c.A,(c.R/2)+(tint.R/2),(c.G/2)+(tint.G/2),(c.B/2)+(tint.B/2));
 		  			
-		  			overlayBitmap.SetPixel(x,y,fc);
+		  			overlayBitmap.SetPixel(x,y,tinted);
 		  		}
 		  	}
 		  	
@@ -252,43 +252,43 @@ namespace MinecraftTextureStudio
 		
 		public static void loadDestroyAnimation(){
 			FrmTexturePreview.textureCount=10;
-			Bitmap blankBitmap=null;
+			Bitmap stoneBitmap=null;
 			
 			// Stone is reopened for every stage so cracks from earlier stages do not pile up.
 			for(int i=0;i<10;i++){
 			
-				blankBitmap=null;
+				stoneBitmap=null;
 				
 				if (File.Exists((FrmMain.directory+"\\assets\\minecraft\\textures\\blocks\\stone.png").Replace('\\',Path.DirectorySeparatorChar))){
-					blankBitmap=new Bitmap((FrmMain.directory+"\\assets\\minecraft\\textures\\blocks\\stone.png").Replace('\\',Path.DirectorySeparatorChar));
+					stoneBitmap=new Bitmap((FrmMain.directory+"\\assets\\minecraft\\textures\\blocks\\stone.png").Replace('\\',Path.DirectorySeparatorChar));
 				}
 			
-				Bitmap layer0=new Bitmap((FrmMain.directory+"\\assets\\minecraft\\textures\\blocks\\destroy_stage_"+i.ToString()+".png").Replace('\\',Path.DirectorySeparatorChar));
+				Bitmap stageBitmap=new Bitmap((FrmMain.directory+"\\assets\\minecraft\\textures\\blocks\\destroy_stage_"+i.ToString()+".png").Replace('\\',Path.DirectorySeparatorChar));
 				
-				if (blankBitmap!=null){
+				if (stoneBitmap!=null){
 				
 					// Only the top-left 16x16 pixels are composited.
 					for(int y=0;y<16;y+=1){
 					
 						for(int x=0;x<16;x+=1){
 							
-							Color destroy=layer0.GetPixel(x,y);
+							Color destroy=stageBitmap.GetPixel(x,y);
 							
 							if (destroy.A==255){
-								blankBitmap.SetPixel(x,y,destroy);
+								stoneBitmap.SetPixel(x,y,destroy);
 							}
 						}
 					}	
 				}
 				
 				// If stone.png is missing, the bitmap is null and this slot is not uploaded.
-				loadOpenGLTexture(blankBitmap,i);
+				loadOpenGLTexture(stoneBitmap,i);
 				
-				layer0.Dispose();
+				stageBitmap.Dispose();
 			}
 			
-			if (blankBitmap!=null){
-				blankBitmap.Dispose();
+			if (stoneBitmap!=null){
+				stoneBitmap.Dispose();
 			}
 		}
 		
@@ -351,9 +351,9 @@ namespace MinecraftTextureStudio
 
 						Color c=textureImage.GetPixel(x,y);
 
-						Color mrh=Color.FromArgb(c.A,(c.R/2)+(tint.R/2),(c.G/2)+(tint.G/2),(c.B/2)+(tint.B/2));
+						Color tinted=Color.FromArgb(c.A,(c.R/2)+(tint.R/2),(c.G/2)+(tint.G/2),(c.B/2)+(tint.B/2));
 
-						textureImage.SetPixel(x,y,mrh);
+						textureImage.SetPixel(x,y,tinted);
 					}
 				}
 			}
@@ -370,9 +370,9 @@ namespace MinecraftTextureStudio
 
 						// The tint is black, so red becomes a quarter of the source red (200 gives
 						// 50), and green and blue are zeroed.
-						Color mrh=Color.FromArgb(c.A,(int)(((float)c.R*1/4)+((float)tint.R*3/4)),0,0);
+						Color tinted=Color.FromArgb(c.A,(int)(((float)c.R*1/4)+((float)tint.R*3/4)),0,0);
 
-						textureImage.SetPixel(x,y,mrh);
+						textureImage.SetPixel(x,y,tinted);
 					}
 				}
 			}
@@ -433,9 +433,9 @@ namespace MinecraftTextureStudio
 
 							Color c=contentBitmap.GetPixel(x,y);
 
-							Color mrh=Color.FromArgb(c.A,(c.R/2)+(tint.R/2),(c.G/2)+(tint.G/2),(c.B/2)+(tint.B/2));
+							Color tinted=Color.FromArgb(c.A,(c.R/2)+(tint.R/2),(c.G/2)+(tint.G/2),(c.B/2)+(tint.B/2));
 
-							contentBitmap.SetPixel(x,y,mrh);
+							contentBitmap.SetPixel(x,y,tinted);
 						}
 					}
 				}
@@ -450,9 +450,9 @@ namespace MinecraftTextureStudio
 
 							Color c=contentBitmap.GetPixel(x,y);
 
-							Color mrh=Color.FromArgb(c.A,(int)(((float)c.R*1/4)+((float)tint.R*3/4)),0,0);
+							Color tinted=Color.FromArgb(c.A,(int)(((float)c.R*1/4)+((float)tint.R*3/4)),0,0);
 
-							contentBitmap.SetPixel(x,y,mrh);
+							contentBitmap.SetPixel(x,y,tinted);
 						}
 					}
 				}
