@@ -102,7 +102,7 @@ namespace MinecraftTextureStudio
 		  	
 		  	// Copying into a new Bitmap lets the file-backed bitmap be disposed, releasing the
 		  	// file, while the copy stays editable.
-		  	Bitmap overlayBitmap=new Bitmap((Image)colorBitmap); colorBitmap.Dispose();
+		  	Bitmap overlayBitmap=new Bitmap(colorBitmap); colorBitmap.Dispose();
 		  	
 		  	Color tint=Color.FromArgb(255,84,212,0);
 		  	
@@ -122,7 +122,7 @@ namespace MinecraftTextureStudio
 		  	
 		  	Bitmap baseBitmap=new Bitmap((FrmMain.directory+"\\assets\\minecraft\\textures\\blocks\\grass_side.png").Replace('\\',Path.DirectorySeparatorChar));
 		  	
-		  	Bitmap grassBitmap=new Bitmap((Image)baseBitmap); baseBitmap.Dispose();
+		  	Bitmap grassBitmap=new Bitmap(baseBitmap); baseBitmap.Dispose();
 		  	
 		  	for(int y=0;y<grassBitmap.Height;y++){
 		  		
@@ -500,7 +500,7 @@ namespace MinecraftTextureStudio
 			Gl.glLoadIdentity();
 			// 45-degree vertical field of view, with anything closer than 0.1 or farther than 100
 			// clipped.
-			Glu.gluPerspective(45.0d, (double)width / (double)height, 0.1d, 100.0d);
+			Glu.gluPerspective(45.0d, (double)width / height, 0.1d, 100.0d);
 			Gl.glMatrixMode(Gl.GL_MODELVIEW);
 			Gl.glLoadIdentity();
 		}
