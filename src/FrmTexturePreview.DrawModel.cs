@@ -36,15 +36,13 @@ namespace MinecraftTextureStudio
                 if (modelUVs.front.flipU == true)
                 {
                     temp1 = firstU;
-                    temp0 = secondU;
-                    firstU = temp0;
+                    firstU = secondU;
                     secondU = temp1;
                 }
                 if (modelUVs.front.flipV == true)
                 {
                     temp0 = firstV;
-                    temp1 = secondV;
-                    firstV = temp1;
+                    firstV = secondV;
                     secondV = temp0;
                 }
 
@@ -87,15 +85,13 @@ namespace MinecraftTextureStudio
                 if (modelUVs.back.flipU == true)
                 {
                     temp1 = firstU;
-                    temp0 = secondU;
-                    firstU = temp0;
+                    firstU = secondU;
                     secondU = temp1;
                 }
                 if (modelUVs.back.flipV == true)
                 {
                     temp0 = firstV;
-                    temp1 = secondV;
-                    firstV = temp1;
+                    firstV = secondV;
                     secondV = temp0;
                 }
                 // The rotated back face also keeps the start of the u range toward +x, matching
@@ -133,15 +129,13 @@ namespace MinecraftTextureStudio
                 if (modelUVs.right.flipU == true)
                 {
                     temp1 = firstU;
-                    temp0 = secondU;
-                    firstU = temp0;
+                    firstU = secondU;
                     secondU = temp1;
                 }
                 if (modelUVs.right.flipV == true)
                 {
                     temp0 = firstV;
-                    temp1 = secondV;
-                    firstV = temp1;
+                    firstV = secondV;
                     secondV = temp0;
                 }
                 // The rotated right face uses the same s = 1 - v, t = u swap. u still runs from +z
@@ -180,15 +174,13 @@ namespace MinecraftTextureStudio
                 if (modelUVs.left.flipU == true)
                 {
                     temp1 = firstU;
-                    temp0 = secondU;
-                    firstU = temp0;
+                    firstU = secondU;
                     secondU = temp1;
                 }
                 if (modelUVs.left.flipV == true)
                 {
                     temp0 = firstV;
-                    temp1 = secondV;
-                    firstV = temp1;
+                    firstV = secondV;
                     secondV = temp0;
                 }
 
@@ -225,15 +217,13 @@ namespace MinecraftTextureStudio
                 if (modelUVs.top.flipU == true)
                 {
                     temp1 = firstU;
-                    temp0 = secondU;
-                    firstU = temp0;
+                    firstU = secondU;
                     secondU = temp1;
                 }
                 if (modelUVs.top.flipV == true)
                 {
                     temp0 = firstV;
-                    temp1 = secondV;
-                    firstV = temp1;
+                    firstV = secondV;
                     secondV = temp0;
                 }
                 // When rotated, t takes u along x as in the unrotated case, and s = 1 - v follows
@@ -272,15 +262,13 @@ namespace MinecraftTextureStudio
                 if(modelUVs.bottom.flipU == true)
                 {
                     temp1 = firstU;
-                    temp0 = secondU;
-                    firstU = temp0;
+                    firstU = secondU;
                     secondU = temp1;
                 }
                 if (modelUVs.bottom.flipV == true)
                 {
                     temp0 = firstV;
-                    temp1 = secondV;
-                    firstV = temp1;
+                    firstV = secondV;
                     secondV = temp0;
                 }
                 // When rotated, the start of the u range stays on the +x edge and the start of the
@@ -330,15 +318,13 @@ namespace MinecraftTextureStudio
                 if (modelUVs.right.flipU == true)
                 {
                     temp1 = firstU;
-                    temp0 = secondU;
-                    firstU = temp0;
+                    firstU = secondU;
                     secondU = temp1;
                 }
                 if (modelUVs.right.flipV == true)
                 {
                     temp0 = firstV;
-                    temp1 = secondV;
-                    firstV = temp1;
+                    firstV = secondV;
                     secondV = temp0;
                 }
 
@@ -382,15 +368,13 @@ namespace MinecraftTextureStudio
                 if (modelUVs.left.flipU == true)
                 {
                     temp1 = firstU;
-                    temp0 = secondU;
-                    firstU = temp0;
+                    firstU = secondU;
                     secondU = temp1;
                 }
                 if (modelUVs.left.flipV == true)
                 {
                     temp0 = firstV;
-                    temp1 = secondV;
-                    firstV = temp1;
+                    firstV = secondV;
                     secondV = temp0;
                 }
 
@@ -432,15 +416,13 @@ namespace MinecraftTextureStudio
                 if (modelUVs.back.flipU == true)
                 {
                     temp1 = firstU;
-                    temp0 = secondU;
-                    firstU = temp0;
+                    firstU = secondU;
                     secondU = temp1;
                 }
                 if (modelUVs.back.flipV == true)
                 {
                     temp0 = firstV;
-                    temp1 = secondV;
-                    firstV = temp1;
+                    firstV = secondV;
                     secondV = temp0;
                 }
 
@@ -480,15 +462,13 @@ namespace MinecraftTextureStudio
                 if (modelUVs.front.flipU == true)
                 {
                     temp1 = firstU;
-                    temp0 = secondU;
-                    firstU = temp0;
+                    firstU = secondU;
                     secondU = temp1;
                 }
                 if (modelUVs.front.flipV == true)
                 {
                     temp0 = firstV;
-                    temp1 = secondV;
-                    firstV = temp1;
+                    firstV = secondV;
                     secondV = temp0;
                 }
                 // Skipped faces leave no geometry, so the box's interior shows through that side.
@@ -526,15 +506,13 @@ namespace MinecraftTextureStudio
                 if (modelUVs.top.flipU == true)
                 {
                     temp1 = firstU;
-                    temp0 = secondU;
-                    firstU = temp0;
+                    firstU = secondU;
                     secondU = temp1;
                 }
                 if (modelUVs.top.flipV == true)
                 {
                     temp0 = firstV;
-                    temp1 = secondV;
-                    firstV = temp1;
+                    firstV = secondV;
                     secondV = temp0;
                 }
                 // The top face's flips are applied before this check, exactly as in the six-face
@@ -573,15 +551,13 @@ namespace MinecraftTextureStudio
                 if (modelUVs.bottom.flipU == true)
                 {
                     temp1 = firstU;
-                    temp0 = secondU;
-                    firstU = temp0;
+                    firstU = secondU;
                     secondU = temp1;
                 }
                 if (modelUVs.bottom.flipV == true)
                 {
                     temp0 = firstV;
-                    temp1 = secondV;
-                    firstV = temp1;
+                    firstV = secondV;
                     secondV = temp0;
                 }
                 // The bottom face is last, so when this flag is false the bottom face's texture

@@ -30,15 +30,13 @@ namespace MinecraftTextureStudio
             if (modelUVs.front.flipU)
             {
                 float tmp = startU;
-                float tmp2 = endU;
-                startU = tmp2;
+                startU = endU;
                 endU = tmp;
             }
             if (modelUVs.front.flipV)
             {
                 float tmp = startV;
-                float tmp2 = endV;
-                startV = tmp2;
+                startV = endV;
                 endV = tmp;
             }
             if (modelUVs.front.rotateRight)
@@ -85,15 +83,13 @@ namespace MinecraftTextureStudio
             if (modelUVs.back.flipU)
             {
                 float tmp = startU;
-                float tmp2 = endU;
-                startU = tmp2;
+                startU = endU;
                 endU = tmp;
             }
             if (modelUVs.back.flipV)
             {
                 float tmp = startV;
-                float tmp2 = endV;
-                startV = tmp2;
+                startV = endV;
                 endV = tmp;
             }
             // T takes endU at -x and startU at +x, keeping the reversed U of the unturned back
@@ -132,15 +128,13 @@ namespace MinecraftTextureStudio
             if (modelUVs.right.flipU)
             {
                 float tmp = startU;
-                float tmp2 = endU;
-                startU = tmp2;
+                startU = endU;
                 endU = tmp;
             }
             if (modelUVs.right.flipV)
             {
                 float tmp = startV;
-                float tmp2 = endV;
-                startV = tmp2;
+                startV = endV;
                 endV = tmp;
             }
             if (modelUVs.right.rotateRight)
@@ -178,15 +172,13 @@ namespace MinecraftTextureStudio
             if (modelUVs.left.flipU)
             {
                 float tmp = startU;
-                float tmp2 = endU;
-                startU = tmp2;
+                startU = endU;
                 endU = tmp;
             }
             if (modelUVs.left.flipV)
             {
                 float tmp = startV;
-                float tmp2 = endV;
-                startV = tmp2;
+                startV = endV;
                 endV = tmp;
             }
             if (modelUVs.left.rotateRight)
@@ -222,15 +214,13 @@ namespace MinecraftTextureStudio
             if (modelUVs.bottom.flipU)
             {
                 float tmp = startU;
-                float tmp2 = endU;
-                startU = tmp2;
+                startU = endU;
                 endU = tmp;
             }
             if (modelUVs.bottom.flipV)
             {
                 float tmp = startV;
-                float tmp2 = endV;
-                startV = tmp2;
+                startV = endV;
                 endV = tmp;
             }
             if (modelUVs.bottom.rotateRight)
@@ -276,15 +266,13 @@ namespace MinecraftTextureStudio
             if (modelUVs.front.flipU)
             {
                 float tmp = startU;
-                float tmp2 = endU;
-                startU = tmp2;
+                startU = endU;
                 endU = tmp;
             }
             if (modelUVs.front.flipV)
             {
                 float tmp = startV;
-                float tmp2 = endV;
-                startV = tmp2;
+                startV = endV;
                 endV = tmp;
             }
             if (modelUVs.front.rotateRight)
@@ -319,15 +307,13 @@ namespace MinecraftTextureStudio
             if (modelUVs.back.flipU)
             {
                 float tmp = startU;
-                float tmp2 = endU;
-                startU = tmp2;
+                startU = endU;
                 endU = tmp;
             }
             if (modelUVs.back.flipV)
             {
                 float tmp = startV;
-                float tmp2 = endV;
-                startV = tmp2;
+                startV = endV;
                 endV = tmp;
             }
             // The door's back face ignores back.rotateRight; only flipU and flipV apply, so a
@@ -352,15 +338,13 @@ namespace MinecraftTextureStudio
             if (modelUVs.right.flipU)
             {
                 float tmp = startU;
-                float tmp2 = endU;
-                startU = tmp2;
+                startU = endU;
                 endU = tmp;
             }
             if (modelUVs.right.flipV)
             {
                 float tmp = startV;
-                float tmp2 = endV;
-                startV = tmp2;
+                startV = endV;
                 endV = tmp;
             }
             if (modelUVs.right.rotateRight)
@@ -396,15 +380,13 @@ namespace MinecraftTextureStudio
             if (modelUVs.left.flipU)
             {
                 float tmp = startU;
-                float tmp2 = endU;
-                startU = tmp2;
+                startU = endU;
                 endU = tmp;
             }
             if (modelUVs.left.flipV)
             {
                 float tmp = startV;
-                float tmp2 = endV;
-                startV = tmp2;
+                startV = endV;
                 endV = tmp;
             }
             if (modelUVs.left.rotateRight)
@@ -439,15 +421,13 @@ namespace MinecraftTextureStudio
             if (modelUVs.top.flipU)
             {
                 float tmp = startU;
-                float tmp2 = endU;
-                startU = tmp2;
+                startU = endU;
                 endU = tmp;
             }
             if (modelUVs.top.flipV)
             {
                 float tmp = startV;
-                float tmp2 = endV;
-                startV = tmp2;
+                startV = endV;
                 endV = tmp;
             }
             if (modelUVs.top.rotateRight)
@@ -484,15 +464,13 @@ namespace MinecraftTextureStudio
             if (modelUVs.bottom.flipU)
             {
                 float tmp = startU;
-                float tmp2 = endU;
-                startU = tmp2;
+                startU = endU;
                 endU = tmp;
             }
             if (modelUVs.bottom.flipV)
             {
                 float tmp = startV;
-                float tmp2 = endV;
-                startV = tmp2;
+                startV = endV;
                 endV = tmp;
             }
             if (modelUVs.bottom.rotateRight)
